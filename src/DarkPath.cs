@@ -39,6 +39,10 @@ namespace DarkPath
         {
             s = s.Replace("\r", "");
             s = s.Replace("\n", "");
+            foreach (char x in Path.GetInvalidPathChars())
+            {
+                s = s.Replace(x.ToString(), "");
+            }
             // Unify separators before collapsing, so "a\\/b" becomes "a//b" and is then collapsed
             // to "a/b".
             s = s.Replace(GetAltDirectorySeparatorChar().ToString(), GetDirectorySeparatorChar().ToString());
@@ -57,13 +61,6 @@ namespace DarkPath
             while (System.Text.RegularExpressions.Regex.IsMatch(s, tmp))
             {
                 s = System.Text.RegularExpressions.Regex.Replace(s, tmp, GetDirectorySeparatorChar().ToString());
-            }
-
-            // Invalid characters are removed after separators are unified, so they never affect
-            // the collapsing above.
-            foreach (char x in Path.GetInvalidPathChars())
-            {
-                s = s.Replace(x.ToString(), "");
             }
 
             // note: if the only thing in a path is a directory separator, it's pretty useless and is just removed

@@ -17,6 +17,12 @@ namespace DarkPath.Tests
         }
 
         [Fact]
+        public void ToPathDropsInvalidCharacterBeforeCollapsing()
+        {
+            Assert.Equal("a/b", "a/\0/b".ToPath());
+        }
+
+        [Fact]
         public void ToWebPathUsesForwardSlashes()
         {
             Assert.Equal("a/b", "a\\b".ToWebPath());
