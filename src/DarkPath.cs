@@ -47,20 +47,20 @@ namespace DarkPath
             // to "a/b".
             s = s.Replace(GetAltDirectorySeparatorChar().ToString(), GetDirectorySeparatorChar().ToString());
 
-            string tmp = "";
+            string pattern = "";
             if (GetDirectorySeparatorChar() == '\\')
             {
-                tmp = @"(?<![:])\\\\|^\\\\";
+                pattern = @"(?<![:])\\\\|^\\\\";
             }
             else
             {
-                tmp = @"(?<![:])//|^//";
+                pattern = @"(?<![:])//|^//";
             }
 
-            // Continue to replace the regex demonstrated in tmp until there are no instances of said regex remaining
-            while (System.Text.RegularExpressions.Regex.IsMatch(s, tmp))
+            // Continue to replace the regex in pattern until there are no instances of said regex remaining
+            while (System.Text.RegularExpressions.Regex.IsMatch(s, pattern))
             {
-                s = System.Text.RegularExpressions.Regex.Replace(s, tmp, GetDirectorySeparatorChar().ToString());
+                s = System.Text.RegularExpressions.Regex.Replace(s, pattern, GetDirectorySeparatorChar().ToString());
             }
 
             // note: if the only thing in a path is a directory separator, it's pretty useless and is just removed
