@@ -74,8 +74,7 @@ namespace DarkPath
 
         static public string ToWebPath(this string s)
         {
-            s = s.ToPath().Replace("\\", "/");
-            return s;
+            return s.ToPath().Replace("\\", "/");
         }
 
         /// <summary>
