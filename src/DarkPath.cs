@@ -145,8 +145,8 @@ namespace DarkPath
 
             string rel = s;
             // Both sides are normalized first, so "/a/b" relative to "/a/" gives "/b". Its leading
-            // separator is kept.
-            if (s.StartsWith(to))
+            // separator is kept. The base must end at a separator, so "/a/bc" is not relative to "/a/b".
+            if (s.StartsWith(to) && (s.Length == to.Length || s[to.Length] == GetDirectorySeparatorChar()))
             {
                 rel = s.Remove(0, to.Length);
             }

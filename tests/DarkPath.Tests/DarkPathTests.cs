@@ -45,6 +45,7 @@ namespace DarkPath.Tests
         {
             Assert.Equal("/saves/a.sav", "/home/u/game/saves/a.sav".MakePathRelativeTo("/home/u/game/"));
             Assert.Equal("/other/a.sav", "/other/a.sav".MakePathRelativeTo("/home/u/game/"));
+            Assert.Equal("/home/u/gamer/a.sav", "/home/u/gamer/a.sav".MakePathRelativeTo("/home/u/game"));
         }
 
         [Fact]
